@@ -1,5 +1,5 @@
 using System.Collections.ObjectModel;
-using System.Specialized;
+using System.Collections.Specialized;
 using System.Linq;
 using System;
 using Xamarin.Forms;
