@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Math = System.Math;
 
+[assembly: ExportRenderer(typeof(AdsView), typeof(Germany.Droid.Controls.AdsViewRenderer))]
+
 
 namespace Germany.Droid.Controls
 {

@@ -5,6 +5,8 @@ using System;
 using Xamarin.Forms.Maps;
 using Xamarin.Forms.Maps.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Germany.Controls.MapView), typeof(Germany.Droid.Controls.MapViewRenderer))]
+
 namespace Germany.Droid.Controls
 {
     public class MapViewRenderer : MapRenderer
