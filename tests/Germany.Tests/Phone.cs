@@ -48,15 +48,14 @@ namespace Germany.Tests
         };
 
         /// <summary>
-        /// Writes the places and their pictures (place index, content) to a new database and starts
-        /// the app from it in the data folder (a new one by default), with the sorting at its default.
+        /// Writes the places and their pictures, whose contents are 1 to 4, to a new database and
+        /// starts the app from it in the data folder (a new one by default), sorting by Id.
         /// </summary>
-        public static App Start(string data = null, List<Place> places = null, params (int place, byte content)[] pictures)
+        public static App Start(string data = null, List<Place> places = null)
         {
             data = data ?? NewData();
             places = places ?? Places();
-            if (pictures.Length == 0)
-                pictures = new[] { (0, (byte)1), (0, (byte)2), (5, (byte)3), (5, (byte)4) };
+            var pictures = new (int place, byte content)[] { (0, 1), (0, 2), (5, 3), (5, 4) };
             var source = Path.Combine(Path.GetDirectoryName(data), Guid.NewGuid() + ".db");
             Directory.CreateDirectory(Path.GetDirectoryName(data));
             using (var database = new SQLiteConnection(source))
