@@ -45,7 +45,6 @@ namespace Xamarin.Forms.Maps
 
     public class PinClickedEventArgs : EventArgs
     {
-        public bool HideInfoWindow { get; set; }
     }
 
     public class Pin : Element
@@ -58,14 +57,9 @@ namespace Xamarin.Forms.Maps
         public event EventHandler<PinClickedEventArgs> InfoWindowClicked;
 
         /// <summary>
-        /// What a map renderer calls when the pin's info window is tapped; true hides the window.
+        /// What a map renderer calls when the pin's info window is tapped.
         /// </summary>
-        public bool SendInfoWindowClick()
-        {
-            var args = new PinClickedEventArgs();
-            InfoWindowClicked?.Invoke(this, args);
-            return args.HideInfoWindow;
-        }
+        public void SendInfoWindowClick() => InfoWindowClicked?.Invoke(this, new PinClickedEventArgs());
     }
 
     public class Map : View
