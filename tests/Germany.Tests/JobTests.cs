@@ -19,7 +19,7 @@ namespace Germany.Tests
         }
 
         static string[] Names(Page page) =>
-            Screen.ItemViews(Phone.Find<CollectionView>(page).Single()).Select(view => (view.BindingContext as Place)?.Name ?? "(ad)").ToArray();
+            Screen.ItemViews(Phone.Find<CollectionView>(page).Single()).Select(view => Phone.Find<AdsView>(view).Any() ? "(ad)" : ((Place)view.BindingContext).Name).ToArray();
 
         [Fact]
         public void HomeBrowsesAndOpensItsPictures()
