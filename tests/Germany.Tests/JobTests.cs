@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -139,6 +140,10 @@ namespace Germany.Tests
             map.Pins.Single(pin => pin.Label == "Wartburg").SendInfoWindowClick();
 
             Assert.Equal("Wartburg", Screen.Show().Title);
+
+            map.Places = new ObservableCollection<Place>(map.Places.Where(place => place.Type == 1));
+
+            Assert.Equal(new[] { "Brandenburg Gate", "Neuschwanstein" }, map.Pins.Select(pin => pin.Label).OrderBy(label => label));
         }
 
         [Fact]

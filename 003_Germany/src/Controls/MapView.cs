@@ -75,11 +75,22 @@ namespace Germany.Controls
                     break;
                 case nameof(Places):
                     if (Places != null)
+                    {
                         Places.CollectionChanged += OnPlacesCollectionChanged;
+                        OnPlacesCollectionChanged(Places, null);
+                    }
                     break;
             }
 
             base.OnPropertyChanged(propertyName);
+        }
+
+        protected override void OnPropertyChanging(string propertyName = null)
+        {
+            if (propertyName == nameof(Places) && Places != null)
+                Places.CollectionChanged -= OnPlacesCollectionChanged;
+
+            base.OnPropertyChanging(propertyName);
         }
 
         private void OnPlacesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
