@@ -29,6 +29,7 @@ namespace Germany.Droid.Controls
             // later size changes, such as rotation, build a new ad view for the new width.
             if (oldw != 0 && oldh != 0)
             {
+                Control?.Destroy();
                 SetNativeControl(CreateAdView());
             }
         }
