@@ -123,8 +123,8 @@ namespace Germany.Controls
             // 13 give a 5 degree square.
             var lat = Pins.Select(pin => pin.Position.Latitude).DefaultIfEmpty(0).Average();
             var lon = Pins.Select(pin => pin.Position.Longitude).DefaultIfEmpty().Average();
-            var lonDist = Pins.Select(pin => pin.Position.Latitude).DefaultIfEmpty().Max() - Pins.Select(pin => pin.Position.Latitude).DefaultIfEmpty().Min();
-            var latDist = Pins.Select(pin => pin.Position.Longitude).DefaultIfEmpty().Max() - Pins.Select(pin => pin.Position.Longitude).DefaultIfEmpty().Min();
+            var latDist = Pins.Select(pin => pin.Position.Latitude).DefaultIfEmpty().Max() - Pins.Select(pin => pin.Position.Latitude).DefaultIfEmpty().Min();
+            var lonDist = Pins.Select(pin => pin.Position.Longitude).DefaultIfEmpty().Max() - Pins.Select(pin => pin.Position.Longitude).DefaultIfEmpty().Min();
             var dist = Math.Max(latDist, lonDist);
 
             MoveToRegion
