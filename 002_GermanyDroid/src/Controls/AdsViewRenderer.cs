@@ -40,7 +40,7 @@ namespace Germany.Droid.Controls
             if (e.NewElement != null)
             {
                 // A reused renderer keeps its existing ad view.
-                if (Control != null == true)
+                if (Control != null)
                 {
                     return;
                 }
@@ -55,17 +55,15 @@ namespace Germany.Droid.Controls
             // which rounds to 411.
             AdSize adSize = AdSize.GetCurrentOrientationAnchoredAdaptiveBannerAdSize(Context, Convert.ToInt32(Math.Round(Resources.DisplayMetrics.WidthPixels / Resources.DisplayMetrics.Density)) - Element.Padding);
 
-            AdsListener adsListener = new AdsListener()
-            {
-            };
+            AdsListener adsListener = new AdsListener();
 
-            adsListener.OnAdLoadedEvent += new EventHandler((sender, e) =>
+            adsListener.OnAdLoadedEvent += (sender, e) =>
             {
-                if (Element != null == true)
+                if (Element != null)
                 {
                     this.Element.BackgroundColor = Color.Transparent;
                 }
-            });
+            };
 
             AdView adView = new AdView(Context)
             {
